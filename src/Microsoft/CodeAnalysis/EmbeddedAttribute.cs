@@ -3,6 +3,6 @@ using System;
 namespace Microsoft.CodeAnalysis;
 
 /// <summary>
-/// Marks the type as an attribute, with no members of its own.
+/// Marks types that the compiler embeds in this assembly.
 /// </summary>
 internal sealed class EmbeddedAttribute : Attribute { }
